@@ -375,6 +375,28 @@ namespace GMOD10LUA
             MainTextBox.SelectAll();
         }
 
+        private void MenuDelete_Click(object sender, System.EventArgs e)
+        {
+            MainTextBox.Clear();
+        }
+
+        private void MenuDocumentation_Click(object sender, System.EventArgs e)
+        {
+            MessageBox.Show("File > Save > Plain Text (Ctrl+Shift+S): save the text as a plain text file.\n" +
+                "File > Save > LUA Script (Ctrl+S): save the text as a Lua script.\n" +
+                "File > Load > Plain Text (Ctrl+Shift+L): load a plain text file.\n" +
+                "File > Load > Lua Script (Ctrl+L): load a Lua script.\n" +
+                "File > Exit (F12): close the editor.\n" +
+                "Edit > Select All (Ctrl+A), Copy (Ctrl+C), Paste (Ctrl+V): work on the text.\n" +
+                "Edit > Clear All: empty the text.\n" +
+                "Edit > Text Size: set the font size to 9, 10, 12 or 14.", "Documentation");
+        }
+
+        private void MenuAbout_Click(object sender, System.EventArgs e)
+        {
+            MessageBox.Show(Text, "About");
+        }
+
         /// <summary>
         /// Bound to Ctrl+S. Plain-text saving uses Ctrl+Shift+S instead.
         /// </summary>
