@@ -32,11 +32,11 @@ namespace GMOD10LUA
         private MenuItem MenuDocumentation;
         private MenuItem MenuAbout;
         private RichTextBox MainTextBox;
-        private MenuItem menuItem1;
-        private MenuItem menuItem2;
-        private MenuItem menuItem3;
-        private MenuItem menuItem4;
-        private MenuItem menuItem5;
+        private MenuItem MenuTextSize;
+        private MenuItem MenuTextSize9;
+        private MenuItem MenuTextSize10;
+        private MenuItem MenuTextSize12;
+        private MenuItem MenuTextSize14;
         private StatusBar StatusBar;
         private System.Windows.Forms.Timer Updatetimer;
         private System.ComponentModel.IContainer components;
@@ -86,11 +86,11 @@ namespace GMOD10LUA
             this.MenuCopy = new System.Windows.Forms.MenuItem();
             this.MenuPaste = new System.Windows.Forms.MenuItem();
             this.MenuDelete = new System.Windows.Forms.MenuItem();
-            this.menuItem1 = new System.Windows.Forms.MenuItem();
-            this.menuItem2 = new System.Windows.Forms.MenuItem();
-            this.menuItem3 = new System.Windows.Forms.MenuItem();
-            this.menuItem4 = new System.Windows.Forms.MenuItem();
-            this.menuItem5 = new System.Windows.Forms.MenuItem();
+            this.MenuTextSize = new System.Windows.Forms.MenuItem();
+            this.MenuTextSize9 = new System.Windows.Forms.MenuItem();
+            this.MenuTextSize10 = new System.Windows.Forms.MenuItem();
+            this.MenuTextSize12 = new System.Windows.Forms.MenuItem();
+            this.MenuTextSize14 = new System.Windows.Forms.MenuItem();
             this.ViewMenu = new System.Windows.Forms.MenuItem();
             this.MenuSyntax = new System.Windows.Forms.MenuItem();
             this.MenuLUA = new System.Windows.Forms.MenuItem();
@@ -178,7 +178,7 @@ namespace GMOD10LUA
             this.MenuCopy,
             this.MenuPaste,
             this.MenuDelete,
-            this.menuItem1});
+            this.MenuTextSize});
             this.EditMenu.Text = "Edit";
             // 
             // MenuSelectAll
@@ -208,39 +208,39 @@ namespace GMOD10LUA
             this.MenuDelete.Text = "Clear All";
             this.MenuDelete.Click += new System.EventHandler(this.MenuDelete_Click);
             // 
-            // menuItem1
+            // MenuTextSize
             // 
-            this.menuItem1.Index = 4;
-            this.menuItem1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuItem2,
-            this.menuItem3,
-            this.menuItem4,
-            this.menuItem5});
-            this.menuItem1.Text = "Text Size";
+            this.MenuTextSize.Index = 4;
+            this.MenuTextSize.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.MenuTextSize9,
+            this.MenuTextSize10,
+            this.MenuTextSize12,
+            this.MenuTextSize14});
+            this.MenuTextSize.Text = "Text Size";
             // 
-            // menuItem2
+            // MenuTextSize9
             // 
-            this.menuItem2.Index = 0;
-            this.menuItem2.Text = "9";
-            this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
+            this.MenuTextSize9.Index = 0;
+            this.MenuTextSize9.Text = "9";
+            this.MenuTextSize9.Click += new System.EventHandler(this.MenuTextSize9_Click);
             // 
-            // menuItem3
+            // MenuTextSize10
             // 
-            this.menuItem3.Index = 1;
-            this.menuItem3.Text = "10";
-            this.menuItem3.Click += new System.EventHandler(this.menuItem3_Click);
+            this.MenuTextSize10.Index = 1;
+            this.MenuTextSize10.Text = "10";
+            this.MenuTextSize10.Click += new System.EventHandler(this.MenuTextSize10_Click);
             // 
-            // menuItem4
+            // MenuTextSize12
             // 
-            this.menuItem4.Index = 2;
-            this.menuItem4.Text = "12";
-            this.menuItem4.Click += new System.EventHandler(this.menuItem4_Click);
+            this.MenuTextSize12.Index = 2;
+            this.MenuTextSize12.Text = "12";
+            this.MenuTextSize12.Click += new System.EventHandler(this.MenuTextSize12_Click);
             // 
-            // menuItem5
+            // MenuTextSize14
             // 
-            this.menuItem5.Index = 3;
-            this.menuItem5.Text = "14";
-            this.menuItem5.Click += new System.EventHandler(this.menuItem5_Click);
+            this.MenuTextSize14.Index = 3;
+            this.MenuTextSize14.Text = "14";
+            this.MenuTextSize14.Click += new System.EventHandler(this.MenuTextSize14_Click);
             // 
             // ViewMenu
             // 
@@ -433,22 +433,22 @@ namespace GMOD10LUA
         /// curFontSize is only what the status bar prints. It must match the point size passed to
         /// Font below, or the status bar misreports the size.
         /// </summary>
-        private void menuItem2_Click(object sender, System.EventArgs e) {
+        private void MenuTextSize9_Click(object sender, System.EventArgs e) {
             Module.curFontSize = 9;
             MainTextBox.Font = new Font("Microsoft Sans Serif", 9, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         }
 
-        private void menuItem3_Click(object sender, System.EventArgs e) {
+        private void MenuTextSize10_Click(object sender, System.EventArgs e) {
             Module.curFontSize = 10;
             MainTextBox.Font = new Font("Microsoft Sans Serif", 10, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         }
 
-        private void menuItem4_Click(object sender, System.EventArgs e) {
+        private void MenuTextSize12_Click(object sender, System.EventArgs e) {
             Module.curFontSize = 12;
             MainTextBox.Font = new Font("Microsoft Sans Serif", 12, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         }
 
-        private void menuItem5_Click(object sender, System.EventArgs e) {
+        private void MenuTextSize14_Click(object sender, System.EventArgs e) {
             Module.curFontSize = 14;
             MainTextBox.Font = new Font("Microsoft Sans Serif", 14, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         }
