@@ -435,22 +435,22 @@ namespace GMOD10LUA
         /// </summary>
         private void MenuTextSize9_Click(object sender, System.EventArgs e) {
             Module.curFontSize = 9;
-            MainTextBox.Font = new Font("Microsoft Sans Serif", 9, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            MainTextBox.Font = new Font("Microsoft Sans Serif", 9, FontStyle.Regular, GraphicsUnit.Point, 0);
         }
 
         private void MenuTextSize10_Click(object sender, System.EventArgs e) {
             Module.curFontSize = 10;
-            MainTextBox.Font = new Font("Microsoft Sans Serif", 10, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            MainTextBox.Font = new Font("Microsoft Sans Serif", 10, FontStyle.Regular, GraphicsUnit.Point, 0);
         }
 
         private void MenuTextSize12_Click(object sender, System.EventArgs e) {
             Module.curFontSize = 12;
-            MainTextBox.Font = new Font("Microsoft Sans Serif", 12, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            MainTextBox.Font = new Font("Microsoft Sans Serif", 12, FontStyle.Regular, GraphicsUnit.Point, 0);
         }
 
         private void MenuTextSize14_Click(object sender, System.EventArgs e) {
             Module.curFontSize = 14;
-            MainTextBox.Font = new Font("Microsoft Sans Serif", 14, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            MainTextBox.Font = new Font("Microsoft Sans Serif", 14, FontStyle.Regular, GraphicsUnit.Point, 0);
         }
 
         private void MainTextBox_TextChanged(object sender, System.EventArgs e) {
